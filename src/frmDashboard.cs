@@ -564,13 +564,14 @@ namespace PelvoNor.Forms
                             CommonFunctions.IsSoftwareInstalled(x);
                             ouAppPanel.lblInstalledVersion.Text = string.Format(rm.GetString("lblInstalledVersion"), x.InstalledVersion);
                             // "N/A" means not installed and shows the install badge; an installed
-                            // version that sorts before the available one shows the update badge.
+                            // version older than the available one (compared with Version, part by
+                            // part as numbers) shows the update badge.
                             if (x.InstalledVersion.Trim().Equals("N/A"))
                             {
                                 ouAppPanel.pbNotification.Visible = true;
                                 ouAppPanel.pbNotification.Image = Resources.install_v3;
                             }
-                            else if (x.InstalledVersion.CompareTo(x.ApplicationVersion) < 0)
+                            else if (new Version(x.InstalledVersion).CompareTo(new Version(x.ApplicationVersion)) < 0)
                             {
                                 ouAppPanel.pbNotification.Visible = true;
                                 ouAppPanel.pbNotification.Image = Resources.update_v3;
@@ -836,7 +837,7 @@ namespace PelvoNor.Forms
                                 CommonFunctions.IsSoftwareInstalled(item);
                                 if (!item.ApplicationName.Contains("Ixberia App Store") && !item.InstalledVersion.Equals("N/A") && !string.IsNullOrEmpty(item.ApplicationVersion))
                                 {
-                                    var result = item.InstalledVersion.CompareTo(item.ApplicationVersion);
+                                    var result = new Version(item.InstalledVersion).CompareTo(new Version(item.ApplicationVersion));
                                     if (result < 0)
                                     {
                                         // At most one balloon is shown per check, for the first

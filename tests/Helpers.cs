@@ -1,0 +1,175 @@
+using PelvoNor.Common;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PelvoNor.Tests
+{
+    /// <summary>
+    /// Starts the store's service stand-in (stubs/Server) at the port of the tests' APIURL, one per
+    /// test class, and puts the host stand-ins (msiexec, net) on PATH.
+    /// </summary>
+    public sealed class Service : IDisposable
+    {
+        public static readonly string Dir = Path.GetDirectoryName(typeof(Service).Assembly.Location);
+        public readonly List<string> Requests = new List<string>();
+        private readonly Process server;
+
+        public Service()
+        {
+            string stubsBin = Dir;
+            while (!Directory.Exists(Path.Combine(stubsBin, "stubs", "bin")))
+                stubsBin = Path.GetDirectoryName(stubsBin);
+            Environment.SetEnvironmentVariable("PATH", Dir + Path.PathSeparator + Path.Combine(stubsBin, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Process.Start("chmod", "+x \"" + Path.Combine(Dir, "msiexec.exe") + "\"").WaitForExit();
+            string port = new Uri(ConfigurationManager.AppSettings["APIURL"]).Port.ToString();
+            server = Process.Start(new ProcessStartInfo("mono", "Server.exe " + port + " data.json") { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = true });
+            server.OutputDataReceived += (s, e) => { lock (Requests) if (e.Data != null) Requests.Add(e.Data); };
+            server.BeginOutputReadLine();
+            Ui.WaitFor(CommonFunctions.CheckForInternetConnection, 20000);
+        }
+
+        public string Get(string path)
+        {
+            using (WebClient client = new WebClient())
+                return client.DownloadString(ConfigurationManager.AppSettings["APIURL"].Replace("/api", path));
+        }
+
+        public string Post(string path, string body)
+        {
+            using (WebClient client = new WebClient())
+                return client.UploadString(ConfigurationManager.AppSettings["APIURL"].Replace("/api", path), body);
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Runs the message loop for the forms under test and answers their modal dialogs
+    /// </summary>
+    public static class Ui
+    {
+        public static void WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                    throw new TimeoutException("condition not met");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            WaitFor(() => watch.ElapsedMilliseconds > milliseconds);
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// The text that a modal dialog shows: a message box's message, a label's text, or its title
+        /// </summary>
+        public static string Text(Form form)
+        {
+            FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (message != null)
+                return (string)message.GetValue(form);
+            Label label = form.Controls.OfType<Label>().FirstOrDefault(l => l.Name == "lblMessage");
+            return label != null ? label.Text : form.Text;
+        }
+    }
+
+    /// <summary>
+    /// While alive, answers each modal dialog that opens on this thread with Answer (null leaves it
+    /// open for now) and records its text in Seen.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Seen = new List<string>();
+        public Func<Form, DialogResult?> Answer = form => DialogResult.OK;
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly HashSet<Form> seenForms = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public Dialogs()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                {
+                    if (seenForms.Add(form))
+                        Seen.Add(Ui.Text(form));
+                    DialogResult? result = Answer(form);
+                    if (result != null)
+                    {
+                        answered.Add(form);
+                        form.DialogResult = result.Value;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Each test starts signed out, with no saved sign-in, no sign-in cache and a WinForms message loop context
+    /// </summary>
+    public abstract class UiTest : IDisposable
+    {
+        protected readonly Dialogs dialogs = new Dialogs();
+
+        protected UiTest()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            if (File.Exists(TokenCacheHelper.CacheFilePath))
+                File.Delete(TokenCacheHelper.CacheFilePath);
+            Properties.Settings.Default.UserID = Properties.Settings.Default.Password = Properties.Settings.Default.Region = "";
+            Properties.Settings.Default.AppUpdate = false;
+            CommonFunctions.bSignOut = false;
+            Program.gUserId = Program.gUserName = null;
+        }
+
+        public virtual void Dispose()
+        {
+            CommonFunctions.bSignOut = true;
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form is Forms.frmDashboard)
+                    ((Forms.frmDashboard)form).bExitApp = true;
+                form.Close();
+                form.Dispose();
+            }
+            dialogs.Dispose();
+        }
+    }
+}
