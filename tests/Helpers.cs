@@ -111,6 +111,7 @@ namespace PelvoNor.Tests
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Seen = new List<string>();
+        public readonly List<Type> Types = new List<Type>();
         public Func<Form, DialogResult?> Answer = form => DialogResult.OK;
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private readonly HashSet<Form> seenForms = new HashSet<Form>();
@@ -123,7 +124,10 @@ namespace PelvoNor.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
                 {
                     if (seenForms.Add(form))
+                    {
                         Seen.Add(Ui.Text(form));
+                        Types.Add(form.GetType());
+                    }
                     DialogResult? result = Answer(form);
                     if (result != null)
                     {
