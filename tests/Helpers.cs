@@ -1,5 +1,10 @@
+using Microsoft.Win32;
+using Newtonsoft.Json;
 using PelvoNor.Common;
+using PelvoNor.Forms;
+using PelvoNor.Models;
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
@@ -17,7 +22,7 @@ namespace PelvoNor.Tests
 {
     /// <summary>
     /// Starts the store's service stand-in (stubs/Server) at the port of the tests' APIURL, one per
-    /// test class, and puts the host stand-ins (msiexec, net) on PATH.
+    /// test, and puts the host stand-ins (msiexec, net) on PATH.
     /// </summary>
     public sealed class Service : IDisposable
     {
@@ -30,7 +35,8 @@ namespace PelvoNor.Tests
             string stubsBin = Dir;
             while (!Directory.Exists(Path.Combine(stubsBin, "stubs", "bin")))
                 stubsBin = Path.GetDirectoryName(stubsBin);
-            Environment.SetEnvironmentVariable("PATH", Dir + Path.PathSeparator + Path.Combine(stubsBin, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(Dir))
+                Environment.SetEnvironmentVariable("PATH", Dir + Path.PathSeparator + Path.Combine(stubsBin, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             Process.Start("chmod", "+x \"" + Path.Combine(Dir, "msiexec.exe") + "\"").WaitForExit();
             string port = new Uri(ConfigurationManager.AppSettings["APIURL"]).Port.ToString();
             server = Process.Start(new ProcessStartInfo("mono", "Server.exe " + port + " data.json") { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = true });
@@ -55,6 +61,87 @@ namespace PelvoNor.Tests
         {
             server.Kill();
             server.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Opens the dashboard behind the licence check, as frmLogin does after a password sign-in
+    /// </summary>
+    public abstract class DashboardTest : UiTest
+    {
+        protected const string Uninstall = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall\";
+        protected frmContainer container;
+
+        protected DashboardTest()
+        {
+            foreach (string name in new[] { "Contoso Notes", "Fabrikam Viewer", "Ixberia App Store" })
+                SetInstalled(name, null);
+        }
+
+        protected frmDashboard Open(string user = "jdoe", Func<ApplicationData, ApplicationData> change = null)
+        {
+            container = new frmContainer();
+            container.OpenLoginForm();
+            Ui.WaitFor(() => !Ui.Get<Panel>(container.objfrmLogin, "pnlLoading").Visible);
+            ApplicationData data = JsonConvert.DeserializeObject<ApplicationData>(CommonFunctions.GetApplications(user));
+            Program.gUserId = user;
+            Program.gUserName = "Test User";
+            CommonFunctions.bSignOut = true;
+            container.OpenDashboardForm(change == null ? data : change(data), user);
+            Ui.Pump(200);
+            return container.objfrmDashboard;
+        }
+
+        protected static List<AppPanel> Panels(frmDashboard dashboard)
+        {
+            return Ui.Get<FlowLayoutPanel>(dashboard, "flpApps").Controls.OfType<AppPanel>().ToList();
+        }
+
+        protected static AppPanel Panel(frmDashboard dashboard, string name)
+        {
+            return Panels(dashboard).Single(p => p.lblApplicationName.Text == name);
+        }
+
+        protected int Count(string request)
+        {
+            lock (service.Requests)
+                return service.Requests.Count(r => r.Contains(request));
+        }
+
+        /// <summary>
+        /// Writes (or with a null version removes) the uninstall key of an application, as its installer would
+        /// </summary>
+        protected static void SetInstalled(string name, string version)
+        {
+            using (RegistryKey uninstall = Registry.LocalMachine.CreateSubKey(Uninstall))
+            {
+                foreach (string subkey in uninstall.GetSubKeyNames())
+                    using (RegistryKey key = uninstall.OpenSubKey(subkey))
+                        if (name.Equals(key.GetValue("DisplayName")))
+                            uninstall.DeleteSubKeyTree(subkey);
+                if (version != null)
+                    using (RegistryKey key = uninstall.CreateSubKey("{Test-" + name + "}"))
+                    {
+                        key.SetValue("DisplayName", name);
+                        key.SetValue("DisplayVersion", version);
+                    }
+                uninstall.Flush();
+            }
+        }
+
+        protected bool UpdateBalloon(frmDashboard dashboard)
+        {
+            return dashboard.niApps.Visible && dashboard.niApps.BalloonTipText == "Latest updates are available and ready to download.";
+        }
+
+        /// <summary>
+        /// Runs one periodic update check, as the timer does
+        /// </summary>
+        protected void CheckForUpdates(frmDashboard dashboard)
+        {
+            Ui.Call(dashboard, "MyTimer_Tick_1", dashboard, EventArgs.Empty);
+            Ui.WaitFor(() => !Ui.Get<BackgroundWorker>(dashboard, "bgAutomaticallyCheckForUpdates").IsBusy);
+            Ui.Pump(200);
         }
     }
 
@@ -151,6 +238,7 @@ namespace PelvoNor.Tests
     public abstract class UiTest : IDisposable
     {
         protected readonly Dialogs dialogs = new Dialogs();
+        protected readonly Service service = new Service();
 
         protected UiTest()
         {
@@ -174,6 +262,7 @@ namespace PelvoNor.Tests
                 form.Dispose();
             }
             dialogs.Dispose();
+            service.Dispose();
         }
     }
 }

@@ -11,16 +11,9 @@ using Xunit;
 
 namespace PelvoNor.Tests
 {
-    public class LoginTests : UiTest, IClassFixture<Service>
+    public class LoginTests : UiTest
     {
         private static readonly ResourceManager rm = new ResourceManager("PelvoNor.Forms.frmLogin", typeof(frmLogin).Assembly);
-        private readonly Service service;
-
-        public LoginTests(Service service)
-        {
-            this.service = service;
-        }
-
         private frmLogin Start()
         {
             frmContainer container = new frmContainer();

@@ -221,7 +221,9 @@ namespace PelvoNor.Stubs.Server
                     lock (clients)
                     {
                         clients[token] = client;
+                        // The client takes the transport as started at the init message ("S":1).
                         Send(token, client, "initialized");
+                        Send(token, client, "{\"C\":\"0\",\"S\":1,\"M\":[]}");
                     }
                     return;
                 case "start":
