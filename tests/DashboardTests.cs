@@ -45,10 +45,10 @@ namespace PelvoNor.Tests
 
             SetInstalled("Fabrikam Viewer", "1.9.0");
             service.Post("/publish", "{\"AppID\":\"102\",\"ApplicationVersion\":\"1.10.0\"}");
+            dashboard = Open();
+            Assert.True(Panel(dashboard, "Fabrikam Viewer").pbNotification.Visible);
             CheckForUpdates(dashboard);
             Assert.True(UpdateBalloon(dashboard));
-            dashboard.GetApplications(false);
-            Assert.True(Panel(dashboard, "Fabrikam Viewer").pbNotification.Visible);
         }
 
         [Fact]
