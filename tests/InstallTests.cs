@@ -65,13 +65,22 @@ namespace PelvoNor.Tests
             Assert.DoesNotContain("Contoso Notes", service.Get("/state"));
         }
 
-        [Fact]
-        public void Install_WithoutPelvoNorAccount_ShowsInvalidConfigAndExits()
+        [Theory]
+        [InlineData("btnDownload_Click")]
+        [InlineData("btnOpen_Click")]
+        [InlineData("btnUninstall_Click")]
+        public void WithoutPelvoNorAccount_ShowsInvalidConfigAndExits(string button)
         {
+            frmDashboard dashboard = Open();
+            if (button != "btnDownload_Click")
+            {
+                OnDetails(details => details.btnDownload.PerformClick());
+                Panel(dashboard, "Contoso Notes").btnView.PerformClick();
+                Ui.WaitFor(() => Panels(dashboard).Count == 2);
+            }
             string accounts = Path.GetTempFileName();
             Environment.SetEnvironmentVariable("PELVONOR_ACCOUNTS", accounts);
-            frmDashboard dashboard = Open();
-            OnDetails(details => details.btnDownload.PerformClick());
+            OnDetails(details => Ui.Call(details, button, details, EventArgs.Empty));
             Panel(dashboard, "Contoso Notes").btnView.PerformClick();
             Assert.Contains(rm.GetString("MsgInvalidConfig"), dialogs.Seen);
             Assert.True(dashboard.IsDisposed);
