@@ -51,7 +51,6 @@ namespace PelvoNor.Stubs.Server
             HttpListenerRequest request = context.Request;
             string[] path = request.Url.AbsolutePath.Trim('/').Split('/');
             string body = new StreamReader(request.InputStream).ReadToEnd();
-            int status = 200;
             try
             {
                 lock (data)
@@ -100,9 +99,8 @@ namespace PelvoNor.Stubs.Server
             }
             catch (Exception ex)
             {
-                status = 500;
                 Console.WriteLine("  error " + ex.Message);
-                try { Reply(context, status, "text/plain", ex.Message); } catch (Exception) { }
+                try { Reply(context, 500, "text/plain", ex.Message); } catch (Exception) { }
             }
         }
 
@@ -124,8 +122,9 @@ namespace PelvoNor.Stubs.Server
                             return JsonConvert.SerializeObject(new { UserStatus = userStatus, UserID = userStatus == "0" ? (string)user["UserID"] : null, FirstName = userStatus == "0" ? (string)user["FirstName"] : null, LastName = userStatus == "0" ? (string)user["LastName"] : null });
                         }
                     case "SaveDeviceInfo":
-                        devices.RemoveAll(d => JToken.DeepEquals(d["UserID"], JObject.Parse(body)["UserID"]) && JToken.DeepEquals(d["DeviceID"], JObject.Parse(body)["DeviceID"]));
-                        devices.Add(JObject.Parse(body));
+                        JObject device = JObject.Parse(body);
+                        Removed(devices, device);
+                        devices.Add(device);
                         // The licence server always refuses: the licence has expired.
                         return "{\"license_VerificationResult\":\"8\"}";
                     case "DeleteDeviceInfo":
