@@ -102,12 +102,6 @@ namespace PelvoNor.Tests
             return Panels(dashboard).Single(p => p.lblApplicationName.Text == name);
         }
 
-        protected int Count(string request)
-        {
-            lock (service.Requests)
-                return service.Requests.Count(r => r.Contains(request));
-        }
-
         /// <summary>
         /// Writes (or with a null version removes) the uninstall key of an application, as its installer would
         /// </summary>
@@ -249,6 +243,15 @@ namespace PelvoNor.Tests
             Properties.Settings.Default.AppUpdate = false;
             CommonFunctions.bSignOut = false;
             Program.gUserId = Program.gUserName = null;
+        }
+
+        /// <summary>
+        /// How many requests the service has served whose line holds the given text
+        /// </summary>
+        protected int Count(string request)
+        {
+            lock (service.Requests)
+                return service.Requests.Count(r => r.Contains(request));
         }
 
         public virtual void Dispose()

@@ -23,12 +23,6 @@ namespace PelvoNor.Tests
             return login;
         }
 
-        private int Count(string request)
-        {
-            lock (service.Requests)
-                return service.Requests.Count(r => r.Contains(request));
-        }
-
         private void SignIn(frmLogin login, string user, string password, string region)
         {
             Ui.Get<TextBox>(login, "txtUserId").Text = user;
