@@ -9,6 +9,8 @@ namespace PelvoNor.Forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's NotifyIcon(IContainer) does not join the container, so the tray icon is disposed here
+                niApps.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -16,6 +16,8 @@ namespace PelvoNor.Forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's NotifyIcon(IContainer) does not join the container, so the tray icon is disposed here
+                notifyIcon1.Dispose();
             }
             base.Dispose(disposing);
         }
