@@ -171,6 +171,7 @@ namespace PelvoNor.Tests
             Assert.False(dashboard.IsDisposed);
             Assert.False(dashboard.Visible);
             Assert.True(dashboard.niApps.Visible);
+            Assert.NotNull(dashboard.niApps.Icon);
             Assert.Equal(rm.GetString("MsgRunningInBackground"), dashboard.niApps.BalloonTipText);
             Ui.Call(dashboard, "tsmMenuExit_Click", dashboard, EventArgs.Empty);
             Assert.True(dashboard.IsDisposed);

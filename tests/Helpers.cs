@@ -74,6 +74,17 @@ namespace PelvoNor.Tests
 
         protected DashboardTest()
         {
+            RemoveInstalled();
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            RemoveInstalled();
+        }
+
+        private static void RemoveInstalled()
+        {
             foreach (string name in new[] { "Contoso Notes", "Fabrikam Viewer", "Ixberia App Store" })
                 SetInstalled(name, null);
         }

@@ -36,8 +36,6 @@ namespace PelvoNor.Tests
         {
             base.Dispose();
             Environment.SetEnvironmentVariable("PELVONOR_ACCOUNTS", null);
-            SetInstalled("Contoso Notes", null);
-            SetInstalled("Ixberia App Store", null);
         }
 
         [Fact]

@@ -165,6 +165,7 @@ namespace PelvoNor.Tests
             Assert.False(login.IsDisposed);
             Assert.False(login.Visible);
             Assert.True(login.notifyIcon1.Visible);
+            Assert.NotNull(login.notifyIcon1.Icon);
             Ui.Call(login, "exitToolStripMenuItem_Click", login, System.EventArgs.Empty);
             Assert.True(login.IsDisposed);
         }
