@@ -100,6 +100,7 @@ namespace PelvoNor.Forms
                         p.StartInfo = startInfo;
                         p.Start();
                         p.WaitForExit();
+                        p.Dispose();
 
                         this.DialogResult = DialogResult.OK;
 
@@ -346,7 +347,12 @@ namespace PelvoNor.Forms
         {
             try
             {
-                if (strDownloadFilePath != null && !bClosed)
+                // A failed download leaves no setup file to run; its error is shown instead.
+                if (e.Error != null && !bClosed)
+                {
+                    Program.LogException(e.Error, true);
+                }
+                else if (strDownloadFilePath != null && !bClosed)
                 {
                     pbDownload.Refresh();
                     Application.DoEvents();
@@ -414,6 +420,8 @@ namespace PelvoNor.Forms
                 if (this.objAppInfo.InstalledPath == string.Empty)
                 {
                     string exeName = objAppInfo.ExeName;
+                    if (string.IsNullOrEmpty(exeName))
+                        exeName = objAppInfo.ApplicationName;
                     if (!exeName.EndsWith(".exe"))
                     {
                         exeName = exeName + ".exe";

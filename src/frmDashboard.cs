@@ -59,8 +59,15 @@ namespace PelvoNor.Forms
         {
             try
             {
+                // Unhooked before Stop, and the reconnect timer stopped, so the closed form's
+                // connection is not started again.
                 if (connection != null)
+                {
+                    connection.Received -= connection_Received;
+                    connection.StateChanged -= connection_StateChanged;
                     connection.Stop();
+                }
+                aTimer.Stop();
                 if (bLogOut)
                 {
                     frmParent.OpenLoginForm();
@@ -414,10 +421,11 @@ namespace PelvoNor.Forms
                     bgWorkerGetApplicationsData.RunWorkerAsync();
                 else
                 {
-                    // Rebuilding the group list from the same data it renders keeps the group
-                    // comparison in LoadAllApplications from finding a change, so rendering cached
-                    // data never opens a connection. frmDashboard_Load opens it right after.
-                    lstUserGroups = objApplicationData.GetApplications_InfoResult.Select(x => x.GroupID)
+                    // Before the first connection, rebuilding the group list from the same data it
+                    // renders keeps LoadAllApplications from opening one; frmDashboard_Load opens it
+                    // right after. Later, a group change in the cached data reconnects.
+                    if (connection == null)
+                        lstUserGroups = objApplicationData.GetApplications_InfoResult.Select(x => x.GroupID)
                         .Where(x => !string.IsNullOrEmpty(x)).Distinct().ToList();
                     LoadAllApplications();
                 }
@@ -536,14 +544,14 @@ namespace PelvoNor.Forms
             {
                 List<AppPanel> ctrlView = flpApps.Controls.OfType<AppPanel>().ToList(); // apps
                                                                                         //remove old applications controls
-                ctrlView.ForEach(x => { flpApps.Controls.Remove(x); });
+                ctrlView.ForEach(x => { flpApps.Controls.Remove(x); x.Dispose(); });
                 // A single entry with a null AppID marks a user with no applications. The group
                 // list is cleared so a later non-empty result counts as a change and reconnects.
                 if (objApplicationData.GetApplications_InfoResult.Count == 1 && objApplicationData.GetApplications_InfoResult[0].AppID == null)
                 {
                     pnlNoApps.Visible = true;
                     lstUserGroups = new List<string>();
-                    if (connection != null && connection.State == ConnectionState.Connected)
+                    if (connection != null)
                     {
                         connection.Received -= connection_Received;
                         connection.StateChanged -= connection_StateChanged;
@@ -622,7 +630,7 @@ namespace PelvoNor.Forms
                             // Disconnected event does not turn on the reconnect timer and no
                             // second Received handler is added when InitialzeSignalR subscribes
                             // again.
-                            if (connection != null && connection.State == ConnectionState.Connected)
+                            if (connection != null)
                             {
                                 connection.Received -= connection_Received;
                                 connection.StateChanged -= connection_StateChanged;
@@ -636,7 +644,7 @@ namespace PelvoNor.Forms
             }
             catch (Exception ex)
             {
-
+                Program.LogException(ex, true);
             }
             Hideloading();
         }
@@ -826,9 +834,9 @@ namespace PelvoNor.Forms
                 {
                     // Only the stored data is replaced; the panels stay as they are until the next
                     // render.
-                    objApplicationData = JsonConvert.DeserializeObject<ApplicationData>(data);
                     try
                     {
+                        objApplicationData = JsonConvert.DeserializeObject<ApplicationData>(data);
                         if (!(objApplicationData.GetApplications_InfoResult.Count == 1 && objApplicationData.GetApplications_InfoResult[0].AppID == null))
                         {
                             int iAlertCount = 0;

@@ -3,6 +3,8 @@ using PelvoNor.Models;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace PelvoNor.Forms
@@ -335,7 +337,7 @@ namespace PelvoNor.Forms
                 else if (!string.IsNullOrEmpty(Properties.Settings.Default.UserID) && !string.IsNullOrEmpty(Properties.Settings.Default.Password) && !string.IsNullOrEmpty(Properties.Settings.Default.Region) && !Properties.Settings.Default.AppUpdate)
                 {
                     txtUserId.Text = Properties.Settings.Default.UserID;
-                    txtPassword.Text = Properties.Settings.Default.Password;
+                    txtPassword.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Properties.Settings.Default.Password), null, DataProtectionScope.CurrentUser));
                     cmbRegions.SelectedValue = Properties.Settings.Default.Region;
                     btnLoginPelvoNor_Click(sender, e);
                 }
@@ -385,7 +387,8 @@ namespace PelvoNor.Forms
                     UserId = authentiateResponseModel.UserID;
                     Program.gUserName = authentiateResponseModel.FirstName + " " + authentiateResponseModel.LastName;
                     Properties.Settings.Default.UserID = txtUserId.Text;                    
-                    Properties.Settings.Default.Password = txtPassword.Text;
+                    // Kept encrypted for this Windows user (DPAPI), never as clear text.
+                    Properties.Settings.Default.Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPassword.Text), null, DataProtectionScope.CurrentUser));
                     Properties.Settings.Default.Region = cmbRegions.SelectedValue.ToString();
                                        
                     Properties.Settings.Default.Save();
@@ -533,6 +536,11 @@ namespace PelvoNor.Forms
         {
             try
             {
+                if ((MyTimer != null) && (MyTimer.Enabled))
+                {
+                    MyTimer.Enabled = false;
+                    MyTimer.Dispose();
+                }
                 ShowApplicationfromTray();
             }
             catch (Exception ex)

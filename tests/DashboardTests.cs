@@ -155,7 +155,9 @@ namespace PelvoNor.Tests
             CommonFunctions.SaveDeviceInfoAndGetLicenseData("jdoe");
             frmDashboard dashboard = Open();
             Assert.Contains("jdoe", service.Get("/state"));
+            Ui.WaitFor(() => Ui.Get<Connection>(dashboard, "connection").State == ConnectionState.Connected);
             dashboard.btnSignout.PerformClick();
+            Assert.False(Ui.Get<System.Timers.Timer>(dashboard, "aTimer").Enabled);
             Assert.True(dashboard.IsDisposed);
             Assert.False(File.Exists(TokenCacheHelper.CacheFilePath));
             Assert.DoesNotContain("jdoe", service.Get("/state"));
@@ -183,6 +185,12 @@ namespace PelvoNor.Tests
             frmDashboard dashboard = Open();
             CheckForUpdates(dashboard);
             Assert.True(UpdateBalloon(dashboard));
+            // An answer that is not JSON is dropped; the data held renders as before.
+            System.ComponentModel.DoWorkEventArgs check = new System.ComponentModel.DoWorkEventArgs(null);
+            Ui.Call(dashboard, "bgAutomaticallyCheckForUpdates_DoWork", dashboard, check);
+            Ui.Call(dashboard, "bgAutomaticallyCheckForUpdates_RunWorkerCompleted", dashboard, new System.ComponentModel.RunWorkerCompletedEventArgs("<html>Service Unavailable</html>", null, false));
+            dashboard.GetApplications(false);
+            Assert.Equal(2, Panels(dashboard).Count);
 
             dashboard = Open();
             System.ComponentModel.DoWorkEventArgs work = new System.ComponentModel.DoWorkEventArgs(null);

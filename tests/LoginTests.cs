@@ -102,6 +102,8 @@ namespace PelvoNor.Tests
             Assert.Equal("Jane Doe", Program.gUserName);
             Assert.Equal("jdoe", Properties.Settings.Default.UserID);
             Assert.Equal("1", Properties.Settings.Default.Region);
+            Assert.NotEqual("", Properties.Settings.Default.Password);
+            Assert.DoesNotContain("Secret#1", Properties.Settings.Default.Password);
             Assert.Contains("\"DeviceID\":\"" + System.Environment.MachineName + "\"", service.Get("/state"));
 
             // The saved sign-in signs in again at the next start.
