@@ -89,17 +89,7 @@ namespace PelvoNor.Tests
         public void FailedDownload_ShowsItsError_RunsNoSetup()
         {
             frmDashboard dashboard = Open(change: data => { data.GetApplications_InfoResult.First(a => a.ApplicationName == "Contoso Notes").AppID = "999"; return data; });
-            HashSet<Form> started = new HashSet<Form>();
-            dialogs.Answer = form =>
-            {
-                if (!(form is frmAppDetail))
-                    return DialogResult.Yes;
-                if (dialogs.Seen.Any(text => text.Contains("404")))
-                    return DialogResult.Cancel;
-                if (started.Add(form))
-                    form.BeginInvoke(new Action(() => ((frmAppDetail)form).btnDownload.PerformClick()));
-                return null;
-            };
+            OnDetails(details => { details.btnDownload.PerformClick(); Ui.WaitFor(() => dialogs.Seen.Any(text => text.Contains("404"))); details.Close(); });
             Panel(dashboard, "Contoso Notes").btnView.PerformClick();
             Assert.Contains(dialogs.Seen, text => text.Contains("404"));
             Assert.Equal("N/A", Installed("Contoso Notes"));
