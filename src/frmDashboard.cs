@@ -306,7 +306,7 @@ namespace PelvoNor.Forms
             string result = string.Empty;
             try
             {
-                result = ChecpelvoNorUpdates();
+                result = CheckPelvoNorUpdates();
                 e.Result = result;
             }
             catch (Exception ex)
@@ -326,8 +326,8 @@ namespace PelvoNor.Forms
                 string data = (string)e.Result;
                 if (!string.IsNullOrEmpty(data))
                 {
-                    PelvoNorUpdate KAppInfo = JsonConvert.DeserializeObject<PelvoNorUpdate>(data);
-                    AppInfo appInfo = KAppInfo.GetSelfUpdate_WindowsVersionResult[0];
+                    PelvoNorUpdate objPelvoNorUpdate = JsonConvert.DeserializeObject<PelvoNorUpdate>(data);
+                    AppInfo appInfo = objPelvoNorUpdate.GetSelfUpdate_WindowsVersionResult[0];
                     CommonFunctions.IsSoftwareInstalled(appInfo);
                     if (appInfo != null)
                     {
@@ -530,7 +530,7 @@ namespace PelvoNor.Forms
             niApps.Visible = false;
             this.BringToFront();
         }
-        public string ChecpelvoNorUpdates()
+        public string CheckPelvoNorUpdates()
         {
             string apiUrl = "" + @"" + Path.AltDirectorySeparatorChar + UserId + Path.AltDirectorySeparatorChar + CommonFunctions.GetTenantId();
 
@@ -565,37 +565,37 @@ namespace PelvoNor.Forms
                     {
                         if (!x.ApplicationName.Contains("Ixberia App Store"))
                         {
-                            AppPanel ouAppPanel = new AppPanel();
-                            ouAppPanel.Name = "apps";
-                            ouAppPanel.lblApplicationName.Text = x.ApplicationName;
-                            ouAppPanel.lblAvailableVersion.Text = string.Format(rm.GetString("lblAvailableVersion"), x.ApplicationVersion);
+                            AppPanel objAppPanel = new AppPanel();
+                            objAppPanel.Name = "apps";
+                            objAppPanel.lblApplicationName.Text = x.ApplicationName;
+                            objAppPanel.lblAvailableVersion.Text = string.Format(rm.GetString("lblAvailableVersion"), x.ApplicationVersion);
                             CommonFunctions.IsSoftwareInstalled(x);
-                            ouAppPanel.lblInstalledVersion.Text = string.Format(rm.GetString("lblInstalledVersion"), x.InstalledVersion);
+                            objAppPanel.lblInstalledVersion.Text = string.Format(rm.GetString("lblInstalledVersion"), x.InstalledVersion);
                             // "N/A" means not installed and shows the install badge; an installed
                             // version older than the available one (compared with Version, part by
                             // part as numbers) shows the update badge.
                             if (x.InstalledVersion.Trim().Equals("N/A"))
                             {
-                                ouAppPanel.pbNotification.Visible = true;
-                                ouAppPanel.pbNotification.Image = Resources.install_v3;
+                                objAppPanel.pbNotification.Visible = true;
+                                objAppPanel.pbNotification.Image = Resources.install_v3;
                             }
                             else if (new Version(x.InstalledVersion).CompareTo(new Version(x.ApplicationVersion)) < 0)
                             {
-                                ouAppPanel.pbNotification.Visible = true;
-                                ouAppPanel.pbNotification.Image = Resources.update_v3;
+                                objAppPanel.pbNotification.Visible = true;
+                                objAppPanel.pbNotification.Image = Resources.update_v3;
                             }
                             else
                             {
                                 // With no badge shown, the icon moves to fill that space.
-                                ouAppPanel.pbIcon.Location = new Point(13, 50);
-                                ouAppPanel.pbNotification.Visible = false;
+                                objAppPanel.pbIcon.Location = new Point(13, 50);
+                                objAppPanel.pbNotification.Visible = false;
                             }
                             // SearchApplications and btnView_Click read the AppInfo back from this
                             // Tag.
-                            ouAppPanel.btnView.Tag = x;
-                            ouAppPanel.pbIcon.Image = CommonFunctions.GetImage(x.IconData);
-                            ouAppPanel.btnView.Click += new System.EventHandler(this.btnView_Click);
-                            flpApps.Controls.Add(ouAppPanel);
+                            objAppPanel.btnView.Tag = x;
+                            objAppPanel.pbIcon.Image = CommonFunctions.GetImage(x.IconData);
+                            objAppPanel.btnView.Click += new System.EventHandler(this.btnView_Click);
+                            flpApps.Controls.Add(objAppPanel);
                         }
                         else
                         {
