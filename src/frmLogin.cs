@@ -552,14 +552,14 @@ namespace PelvoNor.Forms
 
         #region Login-Timer Apps
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmLogin_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
-                if (e.CloseReason == CloseReason.UserClosing && !Common.CommonFunctions.bSignOut)
+                if (e.CloseReason == CloseReason.UserClosing && !CommonFunctions.bSignOut)
                 {
                     MyTimer = new System.Windows.Forms.Timer();
-                    MyTimer.Interval = Common.CommonFunctions.iTimerValue * 60 * 1000;
+                    MyTimer.Interval = CommonFunctions.iTimerValue * 60 * 1000;
                     MyTimer.Enabled = true;
                     MyTimer.Tick += MyTimer_Tick;
                     MyTimer.Start();
@@ -575,7 +575,7 @@ namespace PelvoNor.Forms
 
         private void MyTimer_Tick(object sender, EventArgs e)
         {
-            if (!Common.CommonFunctions.bSignOut)
+            if (!CommonFunctions.bSignOut)
                 Displaynotify();
         }
 
