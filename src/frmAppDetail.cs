@@ -104,8 +104,6 @@ namespace PelvoNor.Forms
 
                         this.DialogResult = DialogResult.OK;
 
-                        PelvoNor.Models.AppInfo objInfo = new PelvoNor.Models.AppInfo();
-                        objInfo.ApplicationName = objAppInfo.ApplicationName;
                         CommonFunctions.IsSoftwareInstalled(objAppInfo);
 
                         if (objAppInfo.InstalledVersion == "N/A")
@@ -184,18 +182,16 @@ namespace PelvoNor.Forms
             {
                 if (objAppInfo != null && !bDownlaoding)
                 {
-                    string installedVersion = objAppInfo.InstalledVersion;
-
-                    if (installedVersion == "N/A")
+                    if (objAppInfo.InstalledVersion == "N/A")
                     {
                         DownloadApplication(objAppInfo);
                     }
                     else
                     {
                         Version availableVersion = new Version(objAppInfo.ApplicationVersion);
-                        Version installedVersion1 = new Version(objAppInfo.InstalledVersion);
+                        Version installedVersion = new Version(objAppInfo.InstalledVersion);
 
-                        int compareVersion = installedVersion1.CompareTo(availableVersion);
+                        int compareVersion = installedVersion.CompareTo(availableVersion);
 
                         if (compareVersion < 0)
                         {

@@ -216,7 +216,7 @@ namespace PelvoNor.Forms
             {
                 if (CommonFunctions.CheckForInternetConnection())
                 {
-                    string url = ConfigurationManager.AppSettings.Get("HelpURL").ToString();
+                    string url = ConfigurationManager.AppSettings.Get("HelpURL");
                     Process.Start(url);
                 }
                 else
@@ -303,11 +303,9 @@ namespace PelvoNor.Forms
 
         private void bgWorkerAppStoreUpdates_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string result = string.Empty;
             try
             {
-                result = CheckPelvoNorUpdates();
-                e.Result = result;
+                e.Result = CheckPelvoNorUpdates();
             }
             catch (Exception ex)
             {
@@ -344,11 +342,9 @@ namespace PelvoNor.Forms
 
         private void bgWorkerGetApplicationsData_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string result = string.Empty;
             try
             {
-                result = CommonFunctions.GetApplications(UserId);
-                e.Result = result;
+                e.Result = CommonFunctions.GetApplications(UserId);
             }
             catch (Exception ex)
             {
@@ -532,7 +528,7 @@ namespace PelvoNor.Forms
         }
         public string CheckPelvoNorUpdates()
         {
-            string apiUrl = "" + @"" + Path.AltDirectorySeparatorChar + UserId + Path.AltDirectorySeparatorChar + CommonFunctions.GetTenantId();
+            string apiUrl = Path.AltDirectorySeparatorChar + UserId + Path.AltDirectorySeparatorChar + CommonFunctions.GetTenantId();
 
             APIHandler apiHandler = new APIHandler();
             return apiHandler.GetRequest(apiUrl, "GetSelfUpdate_WindowsVersion");
@@ -664,7 +660,7 @@ namespace PelvoNor.Forms
                     lstUserGroups = objApplicationData.GetApplications_InfoResult.Select(x => x.GroupID)
                         .Where(x => !string.IsNullOrEmpty(x)).Distinct().ToList();
                     string sGroups = string.Join(",", lstUserGroups);
-                    string Url = ConfigurationManager.AppSettings.Get("SignalRURL").ToString();
+                    string Url = ConfigurationManager.AppSettings.Get("SignalRURL");
                     connection = new Connection(Url, "group=" + sGroups);
                     connection.Received += connection_Received;
                     connection.StateChanged += connection_StateChanged;
@@ -810,14 +806,12 @@ namespace PelvoNor.Forms
 
         private void bgAutomaticallyCheckForUpdates_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string result = string.Empty;
             if (CommonFunctions.CheckForInternetConnection())
             {
-                result = CommonFunctions.GetApplications(UserId);
+                e.Result = CommonFunctions.GetApplications(UserId);
                 // Written on the worker thread and read in RunWorkerCompleted; it tells the
                 // completion handler whether e.Result was set.
                 blConnectionStatus = true;
-                e.Result = result;
             }
             else
             {
@@ -876,9 +870,8 @@ namespace PelvoNor.Forms
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        string error = ex.Message;
                     }
                 }
                 blConnectionStatus = false;
