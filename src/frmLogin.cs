@@ -536,12 +536,8 @@ namespace PelvoNor.Forms
         {
             try
             {
-                if ((MyTimer != null) && (MyTimer.Enabled))
-                {
-                    MyTimer.Enabled = false;
-                    MyTimer.Dispose();
-                }
-                ShowApplicationfromTray();
+                // Opens the window as the tray menu's Open does, which also stops the login reminder timer.
+                openToolStripMenuItem_Click(sender, e);
             }
             catch (Exception ex)
             {
